@@ -3,7 +3,6 @@
 // third-party ones through Microsoft.Win32.Registry (under Mono, in the folder that
 // MONO_REGISTRY_PATH names). The company names are read from the switcher's own constants.
 // Usage: mono register.exe <SL_Switcher.exe> <official folder> <third-party folder>
-using System;
 using System.IO;
 using System.Reflection;
 using Microsoft.Win32;
