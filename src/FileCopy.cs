@@ -49,9 +49,9 @@ namespace SL_Switcher
 			// Nested relative paths need their parent folders before File.Copy can write.
 			Directory.CreateDirectory(Path.GetDirectoryName(Destination));
 
-			// Copy the file and save the last time written
+			// Copy the file and save the source's last time written
 			File.Copy(Source, Destination, true);
-			DateTime ts = File.GetLastWriteTime(Destination);
+			DateTime ts = File.GetLastWriteTime(Source);
 
 			// Some windows stupidity changes the write time. Set it back
 			File.SetLastWriteTime(Destination, ts);

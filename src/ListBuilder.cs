@@ -46,8 +46,9 @@ namespace SL_Switcher
 			// Scan destination files for delete operations
 			Console.WriteLine("Scanning for files to delete");
 			// Roles are swapped: the destination is scanned and a file is deleted when neither the
-			// source nor the overlay has it.
-			ScanRecursive(dst, overlay,src, "", operations, ScanType.Delete);
+			// source nor the overlay has it. A destination not made yet has nothing to delete.
+			if (Directory.Exists(dst))
+				ScanRecursive(dst, overlay,src, "", operations, ScanType.Delete);
 
 			// If needed, scan the overlay for copy ops
 			if (overlay != null)

@@ -110,7 +110,10 @@ namespace SL_Switcher
 					}
 
 					DetectedVersions.Add(p);
+					app_key.Close();
 				}
+
+				comp_key.Close();
 			}			
 		}
 
@@ -173,6 +176,9 @@ namespace SL_Switcher
 						break;
 					}
 				}
+
+				if (parent != null)
+					break;
 			}
 
 			if (parent == null)
@@ -269,8 +275,8 @@ namespace SL_Switcher
 				return;
 			}
 
-			// Use a RW key here
-			RegistryKey ss = k.OpenSubKey(DG_COMPANY_NAME,true);
+			// Use a RW key here, the vendor key included, as it may not exist yet
+			RegistryKey ss = Registry.LocalMachine.CreateSubKey("SOFTWARE\\" + DG_COMPANY_NAME);
 
 			// Create if needed
 			ss = ss.CreateSubKey("SL Switcher");
@@ -292,6 +298,8 @@ namespace SL_Switcher
 				new_key.SetValue("Path", dst_path);
 				new_key.SetValue("Executable", app_key.GetValue("Exe"));
 				new_key.SetValue("Arguments", app_key.GetValue("Flags"));
+				new_key.Close();
+				app_key.Close();
 
 				if (!recorded_versions.Contains(version))
 				{

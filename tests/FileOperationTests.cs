@@ -39,6 +39,12 @@ namespace SL_Switcher.Tests
 			Assert.Equal("overlay", File.ReadAllText(Path.Combine(dst, "a.txt")));
 			Assert.Equal("nested", File.ReadAllText(Path.Combine(dst, "sub", "deep", "b.txt")));
 			Assert.False(File.Exists(Path.Combine(dst, "sub", "old.txt")));
+
+			// A destination that does not exist yet is made by the copies.
+			string fresh = Path.Combine(m_root, "fresh");
+			foreach (FileOperation f in ListBuilder.Build(Path.Combine(m_root, "src"), fresh))
+				f.Execute();
+			Assert.Equal("nested", File.ReadAllText(Path.Combine(fresh, "sub", "deep", "b.txt")));
 		}
 
 		[Fact]

@@ -91,6 +91,8 @@ namespace SL_Switcher.Tests
 		[Fact]
 		public void PrepareDirectoriesMirrorsAndRegistersOfficialInstall()
 		{
+			// The first start on a machine has no vendor key yet.
+			Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Sample Vendor");
 			m_switcher.PrepareDirectories();
 			Assert.Equal("official skin (stand-in data file)\n", File.ReadAllText(Path.Combine(m_mirror, "data", "skin.txt")));
 			RegistryKey official = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Sample Vendor\SL Switcher\Official\Linden Research, Inc.\Stub Viewer");
