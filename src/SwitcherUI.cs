@@ -16,14 +16,14 @@ namespace SL_Switcher
 			m_switcher = new Switcher(Application.StartupPath);
 			// Handlers run synchronously on the calling thread, which is the UI thread for every
 			// call made here.
-			m_switcher.WorkStarted += new OperationDelegate(WorkStated);
+			m_switcher.WorkStarted += new OperationDelegate(WorkStarted);
 			m_switcher.WorkFinished += new OperationDelegate(WorkFinished);
 			m_switcher.Progress += new OperationProgressDelegate(Progress);
 		}
 		#endregion
 
 		#region Events
-		private void WorkStated(object sender, EventArgs e)
+		private void WorkStarted(object sender, EventArgs e)
 		{
 			Status.Text = "Working...";
 			progressBar.Value = 0;
