@@ -184,7 +184,7 @@ namespace SL_Switcher
 			this.Name = "SwitcherUI";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "SL Switcher";
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.SwitcherUI_Load);
 			this.mainContainer.Panel1.ResumeLayout(false);
 			this.mainContainer.Panel2.ResumeLayout(false);
 			this.mainContainer.Panel2.PerformLayout();

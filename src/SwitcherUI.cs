@@ -53,7 +53,7 @@ namespace SL_Switcher
 		/// Order matters: folders must exist before mirroring, and mirroring rewrites the Official
 		/// registry entries that DetectInstalled then reads.
 		/// </summary>
-		private void Form1_Load(object sender, EventArgs e)
+		private void SwitcherUI_Load(object sender, EventArgs e)
 		{
 			// Show initially
 			Show();
