@@ -92,18 +92,18 @@ namespace SL_Switcher
 				string fname = Path.Combine(subpath, Path.GetFileName(path));
 				FileOperation op = null;
 
-				bool c = false;
+				bool in_overlay = false;
 
 				// Check if overlay provides this file
 				if (overlay != null)
 				{
 					// A match is by relative path only; contents are not compared.
-					c = File.Exists(Path.Combine(overlay, fname));
+					in_overlay = File.Exists(Path.Combine(overlay, fname));
 				}
 
 				if (type == ScanType.Copy)
 				{
-					if (!c)
+					if (!in_overlay)
 					{
 						// Generate copy operation, overlay not good enough
 						op = new FileCopy(src, dst, fname);
@@ -112,7 +112,7 @@ namespace SL_Switcher
 				else
 				{
 					// Generate delete operation if file not in src, and not provided by overlay
-					if (!File.Exists(Path.Combine(dst, fname)) && !c)
+					if (!File.Exists(Path.Combine(dst, fname)) && !in_overlay)
 					{
 						op = new FileDelete(src, fname);
 					}
