@@ -155,7 +155,7 @@ namespace SL_Switcher
 		/// 
 		/// To start a new one, we need to "mirror" the official viewer we're
 		/// derived from in the Run dir, overlaying it with the 3rd party
-		/// GUID_resources and scripts stuff, and then launching the
+		/// resources and scripts stuff, and then launching the
 		/// executable from there.
 		/// </summary>
 		public void LaunchVersion(ThirdPartyProgram prog)
