@@ -74,8 +74,7 @@ namespace SL_Switcher
 		/// </summary>
 		internal string GetStr(RegistryKey k, string value)
 		{
-			string tmp = null;
-			tmp = (string)k.GetValue(value);
+			string tmp = (string)k.GetValue(value);
 
 			if (tmp == null)
 			  throw new BadMetadataException(k.Name, value, "Missing registry key: " + value);

@@ -187,11 +187,10 @@ namespace SL_Switcher
 			NotifyStarted();
 
 			// Build list of files
-			List<FileOperation> fl = new List<FileOperation>();
 			NotifyProgress(0, 1, "Building file list");
 			// The overlay is the third-party CachedPath, so its files replace the parent's in the
 			// Run folder.
-			fl = ListBuilder.Build(parent.CachedPath, prog.CachedPath,m_run_path);
+			List<FileOperation> fl = ListBuilder.Build(parent.CachedPath, prog.CachedPath,m_run_path);
 
 			// Now execute them. Add up the work first
 			int total = CalculateTotal(fl);
@@ -310,7 +309,7 @@ namespace SL_Switcher
 				}
 
 				// Second argument is the product count, e.g. 3 products give steps 1/3, 2/3, 3/3.
-				NotifyProgress(++progress, (ll.GetSubKeyNames().GetLength(0)), "Scanning directories");
+				NotifyProgress(++progress, ll.GetSubKeyNames().Length, "Scanning directories");
 			}
 
 			int total = CalculateTotal(ops);
